@@ -26,13 +26,13 @@ namespace CaltaTor.FlashProgrammer.Common
             var returnData = new Dictionary<string, string[]>();
 
             // ファイルから読み込んだ行を分析し、設定に適した形に分ける
-            foreach (string lines in fileLines.Select(s => s.Trim(' ')))
+            foreach (string line in fileLines.Select(s => s.Trim(' ')))
             {
                 // if empty or comment line
-                if (string.IsNullOrWhiteSpace(lines) || lines.StartsWith(";", StringComparison.Ordinal)) continue;
+                if (string.IsNullOrWhiteSpace(line) || line.StartsWith(";", StringComparison.Ordinal)) continue;
 
                 // if matched the section pattern, add section data to the returned data structure.
-                Match match = Regex.Match(lines, @"^\[(.+)\]$");
+                Match match = Regex.Match(line, @"^\[(.+)\]$");
                 // Only spaces are trimmed, so a tab-indented header or "[a] ;x" is kept as a data
                 // line. A repeated section name replaces the earlier one.
                 if (match.Success)
@@ -49,7 +49,7 @@ namespace CaltaTor.FlashProgrammer.Common
                 }
 
                 // hold the line of the current section.
-                sectionTexts.Add(lines);
+                sectionTexts.Add(line);
             }
 
             // add section data to the returned data structure.

@@ -186,15 +186,15 @@ namespace CaltaTor.FlashProgrammer.Common
                 // loading happens at First() inside the try.
                 var messageList =
                     from messageElement in XDocument.Load(MessageFilePath).Root.Elements("Message")
-                    where messageElement.Element("ErrorCode").Value.Split(',').Any(s2 => s2 == errorCode)
+                    where messageElement.Element("ErrorCode").Value.Split(',').Any(code => code == errorCode)
                     select messageElement;
 
                 // No match, a missing file or a missing element all end in the catch. The method
                 // then returns false with an empty description.
-                var targetNameElement = messageList.First();
-                var targetNameElementList = targetNameElement.Element(GetLangString(jaJp));
+                var targetMessageElement = messageList.First();
+                var descriptionElement = targetMessageElement.Element(GetLangString(jaJp));
 
-                errorDescription = targetNameElementList.Value;
+                errorDescription = descriptionElement.Value;
 
                 return true;
             }
