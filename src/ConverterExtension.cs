@@ -11,10 +11,9 @@ namespace CaltaTor.FlashProgrammer.Common
         /// </summary>
         public static bool IsHexNumberString(this string value)
         {
-            uint hexValue;
             // HexNumber accepts surrounding whitespace but no "0x" prefix and no sign. Null, empty
             // or values above 0xFFFFFFFF give false.
-            return uint.TryParse(value, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out hexValue);
+            return uint.TryParse(value, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out _);
         }
         /// <summary>
         /// Determine whether the entire string is hexadecimal format string with prefix "0x".
@@ -39,8 +38,7 @@ namespace CaltaTor.FlashProgrammer.Common
             }
 
             // Check Hex number
-            uint hexValue;
-            return uint.TryParse(value, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out hexValue);
+            return uint.TryParse(value, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out _);
         }
 
         /// <summary>

@@ -133,8 +133,7 @@ namespace CaltaTor.FlashProgrammer.Common
         {
             if (splitLines.ContainsKey(keyName))
             {
-                var value = splitLines[keyName];
-                return value;
+                return splitLines[keyName];
             }
 
             // A missing key is treated as a malformed file. A present but empty value is returned
@@ -152,8 +151,7 @@ namespace CaltaTor.FlashProgrammer.Common
         {
             if (splitLines.ContainsKey(keyName))
             {
-                var value = splitLines[keyName];
-                return value;
+                return splitLines[keyName];
             }
 
             // A missing key and an empty value both return "".
